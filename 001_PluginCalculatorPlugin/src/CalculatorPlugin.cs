@@ -1,0 +1,82 @@
+using System;
+using System.Windows.Forms;
+
+namespace Plugin.CalculatorPlugin
+{
+    /// <summary>
+    /// This plugin has sum of the functional for the calculator, but not all (for example it does not have the sin, cos etc.)
+    /// </summary>
+    public class CalculatorMultiplication : MarshalByRefObject
+    {
+        /// <summary>
+        /// Deriving from MarshalByRefObject lets a host in another application domain call these
+        /// members through a proxy.
+        /// </summary>
+        public void Initialize()
+        {
+        }
+        public void Release()
+        {
+        }
+
+        public double Operation(double left, double right)
+        {
+            return left * right;
+        }
+    }
+
+    public class CalculatorAddition : MarshalByRefObject
+    {
+        public void Initialize()
+        {
+        }
+        public void Release()
+        {
+        }
+
+        public double Operation(double left, double right)
+        {
+            return left + right;
+        }
+    }
+
+    public class CalculatorSubtraction : MarshalByRefObject
+    {
+        public void Initialize()
+        {
+        }
+        public void Release()
+        {
+        }
+
+        public double Operation(double left, double right)
+        {
+            return left - right;
+        }
+    }
+
+    public class CalculatorDivision : MarshalByRefObject
+    {
+        public void Initialize()
+        {
+        }
+        public void Release()
+        {
+        }
+
+        public double Operation(double left, double right)
+        {
+            // A right operand of exactly zero, or negative zero since -0.0 == 0 is true, never
+            // reaches the division, so no Infinity or NaN is returned; 5 / 0 gives 0 after the
+            // message.
+            if (right == 0)
+            {
+                // Shows the message box synchronously in the process hosting this object, which
+                // blocks the call until the user closes it.
+                System.Windows.Forms.MessageBox.Show("Cannot divide by zero!");
+                return 0;
+            }
+            return left / right;
+        }
+    }
+}
