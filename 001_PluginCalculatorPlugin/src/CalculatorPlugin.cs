@@ -1,12 +1,17 @@
 using System;
 using System.Windows.Forms;
 
+using Plugin.API;
+using Plugin.ExampleInterfaces;
+
 namespace Plugin.CalculatorPlugin
 {
     /// <summary>
     /// This plugin has sum of the functional for the calculator, but not all (for example it does not have the sin, cos etc.)
     /// </summary>
-    public class CalculatorMultiplication : MarshalByRefObject
+    [Plugin(Component = "Calculator Multiplication",
+            Description = "This calculator plugin multiplies two values")]
+    public class CalculatorMultiplication : MarshalByRefObject, IPlugin, ICalculatorPluginMultiplication
     {
         /// <summary>
         /// Deriving from MarshalByRefObject lets a host in another application domain call these
@@ -25,7 +30,9 @@ namespace Plugin.CalculatorPlugin
         }
     }
 
-    public class CalculatorAddition : MarshalByRefObject
+    [Plugin(Component = "Calculator Addition",
+            Description = "This calculator plugin adds two values")]
+    public class CalculatorAddition : MarshalByRefObject, IPlugin, ICalculatorPluginAddition
     {
         public void Initialize()
         {
@@ -40,7 +47,9 @@ namespace Plugin.CalculatorPlugin
         }
     }
 
-    public class CalculatorSubtraction : MarshalByRefObject
+    [Plugin(Component = "Calculator Subtraction",
+            Description = "This calculator plugin subtracts the right value from the left one")]
+    public class CalculatorSubtraction : MarshalByRefObject, IPlugin, ICalculatorPluginSubtraction
     {
         public void Initialize()
         {
@@ -55,7 +64,9 @@ namespace Plugin.CalculatorPlugin
         }
     }
 
-    public class CalculatorDivision : MarshalByRefObject
+    [Plugin(Component = "Calculator Division",
+            Description = "This calculator plugin divides the left value by the right one")]
+    public class CalculatorDivision : MarshalByRefObject, IPlugin, ICalculatorPluginDivision
     {
         public void Initialize()
         {

@@ -211,7 +211,7 @@ namespace Plugin.Manager
 		/// <param name="interfaceType">The interface to use.</param>
 		/// <param name="methodName">The name of the method to execute.</param>
 		/// <param name="parameters">The method parameters.</param>
-		public void ExecuteMethodNoReturn(Type interfaceType, string methodName, object [] parameters)
+		public void ExecuteMethodNoReturn(Type interfaceType, string methodName, params object [] parameters)
 		{
 			this.proxy.ExecuteMethodNoReturn(interfaceType.Name, methodName, parameters);
 		}
@@ -233,7 +233,7 @@ namespace Plugin.Manager
 		/// <param name="interfaceType">The interface to use.</param>
 		/// <param name="methodName">The name of the method to execute.</param>
 		/// <param name="parameters">The method parameters.</param>
-		public object [] ExecuteMethodWithReturn(Type interfaceType, string methodName, object [] parameters)
+		public object [] ExecuteMethodWithReturn(Type interfaceType, string methodName, params object [] parameters)
 		{ 
 			return this.proxy.ExecuteMethodWithReturn(interfaceType.Name, methodName, parameters);
 		}
