@@ -126,8 +126,8 @@ namespace Plugin.Manager
             options.ReferencedAssemblies.Add("System.Web.dll");
             options.ReferencedAssemblies.Add("System.Web.RegularExpressions.dll");
             options.ReferencedAssemblies.Add("System.Web.Services.dll");
-            options.ReferencedAssemblies.Add("System.Windows.Forms.Dll");
-            options.ReferencedAssemblies.Add("System.XML.dll");
+            options.ReferencedAssemblies.Add("System.Windows.Forms.dll");
+            options.ReferencedAssemblies.Add("System.Xml.dll");
             options.ReferencedAssemblies.Add("Accessibility.dll");
 
             // VSA reference for compiling JScript.NET                        
