@@ -90,6 +90,9 @@ namespace Plugin.Manager
 						this.proxy		= (PluginProxy) appDomain.CreateInstanceAndUnwrap("Plugin.Manager",
 											"Plugin.Manager.PluginProxy");
 
+						// Restrict the plugin assembly loaded below; the proxy, loaded above, keeps full trust
+						this.EnforceSecurityPolicy();
+
 						// Load the plugin into the domain
 						if(plugin.Extension.EndsWith("cs") || plugin.Extension.EndsWith("js") ||
 							plugin.Extension.EndsWith("vb"))
