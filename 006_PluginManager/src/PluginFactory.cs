@@ -86,7 +86,7 @@ namespace Plugin.Manager
                     compiler = new Microsoft.VisualBasic.VBCodeProvider();
                     break;
                 case ".js":
-                    compiler = new Microsoft.VJSharp.VJSharpCodeProvider();
+                    compiler = new Microsoft.JScript.JScriptCodeProvider();
                     break;
                 default:
                     throw new InvalidOperationException("Invalid source code file extension!");

@@ -1,16 +1,16 @@
-// Stand-in for the Visual J# code provider, which no machine here can have: it compiles nothing
+// Stand-in for the JScript .NET code provider (Microsoft.JScript), which Mono lacks: it compiles nothing
 // and answers with one compiler error, so PluginFactory's own error path runs.
 using System;
 using System.CodeDom.Compiler;
 
-namespace Microsoft.VJSharp
+namespace Microsoft.JScript
 {
-    public class VJSharpCodeProvider : CodeDomProvider
+    public class JScriptCodeProvider : CodeDomProvider
     {
         public override CompilerResults CompileAssemblyFromFile(CompilerParameters options, params string[] fileNames)
         {
             CompilerResults results = new CompilerResults(options.TempFiles);
-            results.Errors.Add(new CompilerError(fileNames[0], 0, 0, "VJS0001", "The J# compiler is not available."));
+            results.Errors.Add(new CompilerError(fileNames[0], 0, 0, "JS0001", "The JScript .NET compiler is not available."));
             return results;
         }
 
