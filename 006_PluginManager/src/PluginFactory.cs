@@ -65,9 +65,8 @@ namespace Plugin.Manager
 
             foreach (string fileName in fileNames)
             {
-                // Path.GetExtension keeps the case of the name, so ".CS" does not match the case
-                // labels below.
-                string language2 = Path.GetExtension(fileName);
+                // Lower-cased, so ".CS" matches the case labels below.
+                string language2 = Path.GetExtension(fileName).ToLowerInvariant();
 
                 if (language == null)
                     language = language2;    // First language

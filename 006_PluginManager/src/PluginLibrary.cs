@@ -93,9 +93,10 @@ namespace Plugin.Manager
 						// Restrict the plugin assembly loaded below; the proxy, loaded above, keeps full trust
 						this.EnforceSecurityPolicy();
 
-						// Load the plugin into the domain
-						if(plugin.Extension.EndsWith("cs") || plugin.Extension.EndsWith("js") ||
-							plugin.Extension.EndsWith("vb"))
+						// Load the plugin into the domain, whatever the case of its extension
+						string extension = plugin.Extension.ToLowerInvariant();
+						if(extension.EndsWith("cs") || extension.EndsWith("js") ||
+							extension.EndsWith("vb"))
 						{
 							// Extensions ending in cs, js or vb are compiled from their path. Any
 							// other extension is loaded as a binary from the bytes read above.
