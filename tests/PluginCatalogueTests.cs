@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Remoting;
+using System.Threading;
 using Plugin.API;
 using Plugin.CalculatorPlugin;
 using Plugin.ExampleInterfaces;
@@ -89,6 +91,28 @@ namespace Plugin.Tests
             {
                 catalogue.ReleasePluginRuntime();
             }
+        }
+
+        [Fact]
+        public void LookupDuringAReloadWaitsForTheWholeList()
+        {
+            PluginCatalogue catalogue = LoadedCatalogue(PluginFolder(Calculator));
+            Thread lookup = null;
+            List<PluginLibrary> targets = null;
+            catalogue.UnloadedPlugins += delegate
+            {
+                if (lookup != null)
+                    return;
+                lookup = new Thread(() => targets = catalogue.DeterminePluginTargets(typeof(ICalculatorPlugin)));
+                lookup.Start();
+                lookup.Join(500);
+            };
+
+            catalogue.InitializePluginRuntime();
+            lookup.Join();
+            catalogue.ReleasePluginRuntime();
+
+            Assert.Single(targets);
         }
 
         [Fact]

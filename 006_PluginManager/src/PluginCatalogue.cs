@@ -248,12 +248,16 @@ namespace Plugin.Manager
         {
             List<PluginLibrary> targets = new List<PluginLibrary>();
 
-            foreach (PluginLibrary pluginLibrary in plugins)
+            // Read under the reload lock, so a reload never changes the list during the loop
+            lock (lockObject)
             {
-                // Matches by the interface's simple name only, so interfaces with the same name in
-                // different namespaces are treated as equal.
-                if (pluginLibrary.ImplementsInterface(interfaceTarget.Name))
-                    targets.Add(pluginLibrary);
+                foreach (PluginLibrary pluginLibrary in plugins)
+                {
+                    // Matches by the interface's simple name only, so interfaces with the same name
+                    // in different namespaces are treated as equal.
+                    if (pluginLibrary.ImplementsInterface(interfaceTarget.Name))
+                        targets.Add(pluginLibrary);
+                }
             }
 
             return targets;
