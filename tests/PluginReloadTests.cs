@@ -33,7 +33,7 @@ namespace Plugin.Tests
     public class AutoReloadOffTests
     {
         [Fact]
-        public void TurningAutoReloadOffStopsTheWatcher()
+        public void TurningAutoReloadOffStopsTheWatcherUntilTheRuntimeStartsAgain()
         {
             string folder = PluginCatalogueTests.PluginFolder();
             PluginCatalogue catalogue = new PluginCatalogue(folder);
@@ -47,6 +47,17 @@ namespace Plugin.Tests
 
             Assert.False(reloaded);
             Assert.Empty(catalogue.Plugins);
+
+            bool threw = false;
+            AppDomain.CurrentDomain.UnhandledException += delegate { threw = true; };
+            catalogue.AutoReload = true;
+            catalogue.InitializePluginRuntime();
+            Assert.False(threw);
+            Thread reloadThread = (Thread)typeof(PluginCatalogue).GetField("pluginReloadThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(catalogue);
+            Assert.Single(catalogue.Plugins);
+            Assert.False(reloadThread.Join(1000));
+            catalogue.ReleasePluginRuntime();
+            Assert.True(reloadThread.Join(1000));
         }
     }
 }

@@ -61,6 +61,8 @@ namespace Plugin.Manager
             fileSystemWatcher.Changed += new FileSystemEventHandler(this.fileSystemWatcher_Changed);
             fileSystemWatcher.Deleted += new FileSystemEventHandler(this.fileSystemWatcher_Changed);
             fileSystemWatcher.Created += new FileSystemEventHandler(this.fileSystemWatcher_Changed);
+            beginShutdown = false;
+            active = true;
             // The reload thread is not a background thread, so it keeps the process alive until
             // its loop sees beginShutdown and ends.
             pluginReloadThread = new Thread(new ThreadStart(this.ReloadPluginsThread));
@@ -82,10 +84,10 @@ namespace Plugin.Manager
                 PluginLibrary library = LoadPlugin(pluginDirectory, pluginFile);
                 if (library != null)
                 {
-                    // Initialize runs before the library is added, so an exception here leaves
-                    // that library out of the list and skips the remaining files.
-                    library.Initialize();
+                    // The library is added before Initialize runs, so an exception there still
+                    // leaves it in the list to be unloaded, and skips the remaining files.
                     plugins.Add(library);
+                    library.Initialize();
                 }
             }
         }
@@ -134,10 +136,11 @@ namespace Plugin.Manager
             try
             {
                 started = false;
+                // Set before the unload, so the reload thread still ends if the unload throws
+                beginShutdown = true;
 
                 UnloadPluginDirectory();
 
-                beginShutdown = true;
                 // Waits in 100 ms steps for the reload thread to clear active; the thread checks
                 // beginShutdown only every 5 seconds, so this can block for up to that long.
                 while (active && pluginReloadThread != null)
@@ -334,8 +337,9 @@ namespace Plugin.Manager
                         pluginReloadThread = null;
                         fileSystemWatcher = null;
                     }
-                    else
-                        // Start file system watcher and reload thread
+                    else if (started)
+                        // Start file system watcher and reload thread; before the runtime is
+                        // started, or after it was released, InitializePluginRuntime starts them
                         CreateFileSystemWatcherAndThread();
                 }
             }
