@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Runtime.InteropServices;
 
 namespace ManagedSimpleEngine
 {
@@ -36,7 +35,7 @@ namespace ManagedSimpleEngine
                 // leaked, and the exception keeps propagating.
                 if (!constructed)
                 {
-                    NativeMethods.Delete((void*)memory);
+                    NativeMethods.Delete(memory);
                 }
             }
             // Assigned after the try, so a failed construction never leaves engine pointing at
@@ -46,12 +45,11 @@ namespace ManagedSimpleEngine
 
         unsafe private void DestroyEngine()
         {
-            CSimpleEngine* current = engine;
-            if (current != null)
+            if (engine != null)
             {
                 // The destructor must run before Delete, which only frees the bytes.
-                NativeMethods.DestructSimpleEngine(current);
-                NativeMethods.Delete((void*)current);
+                NativeMethods.DestructSimpleEngine(engine);
+                NativeMethods.Delete(engine);
             }
         }
 
@@ -167,15 +165,14 @@ namespace ManagedSimpleEngine
         /// <summary>
         /// Frees the native engine only when disposing is true. With false, nothing is released.
         /// </summary>
-        unsafe protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        unsafe protected virtual void Dispose(bool disposing)
         {
             if (disposing)
             {
-                CSimpleEngine* current = engine;
-                if (current != null)
+                if (engine != null)
                 {
-                    NativeMethods.DestructSimpleEngine(current);
-                    NativeMethods.Delete((void*)current);
+                    NativeMethods.DestructSimpleEngine(engine);
+                    NativeMethods.Delete(engine);
                     // Cleared so that a second Dispose finds null and does not free the block
                     // twice.
                     engine = null;

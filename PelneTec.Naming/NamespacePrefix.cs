@@ -19,9 +19,8 @@ namespace PelneTec.Naming
 			// the prefix also passes.
 			if (!namespaceName.StartsWith("Nexus.WorldBuilder"))
 			{
-				string[] paramArray = new string[] {namespaceName} ;
 				// The namespace name fills the "Default" resolution's message placeholder.
-				Resolution resolution = GetNamedResolution("Default",paramArray);
+				Resolution resolution = GetNamedResolution("Default",namespaceName);
 				Problems.Add(new Problem (resolution));
 			}
 			return Problems ;

@@ -157,7 +157,7 @@ namespace Plugin.Manager
 		/// <returns>Information about the plugin.</returns>
 		public PluginInfo [] QueryPluginInformation()
 		{
-			return (PluginInfo []) this.proxy.QueryPluginInformation();
+			return this.proxy.QueryPluginInformation();
 		}
 
 		/// <summary>
