@@ -66,11 +66,11 @@ namespace Plugin.Manager
             foreach (string fileName in fileNames)
             {
                 // Lower-cased, so ".CS" matches the case labels below.
-                string language2 = Path.GetExtension(fileName).ToLowerInvariant();
+                string fileLanguage = Path.GetExtension(fileName).ToLowerInvariant();
 
                 if (language == null)
-                    language = language2;    // First language
-                else if (language != language2)
+                    language = fileLanguage;    // First language
+                else if (language != fileLanguage)
                     throw new ArgumentException("All source code files must be written in the same language!");
             }
 

@@ -42,8 +42,7 @@ namespace Plugin.Manager
                             {
                                 pluginTypes.Add(type);
 
-                                // Indexing [0] is valid because IsDefined was checked on the same
-                                // line of reasoning just above.
+                                // Indexing [0] is valid because IsDefined was checked just above.
                                 PluginAttribute attribute = type.GetCustomAttributes(typeof(PluginAttribute), false)[0] as PluginAttribute;
                                 PluginInfo info = new PluginInfo(attribute.Component, attribute.Description);
                                 pluginInfo.Add(info);
