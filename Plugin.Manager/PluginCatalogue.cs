@@ -118,7 +118,7 @@ namespace Plugin.Manager
         /// </summary>
         public void InitializePluginRuntime()
         {
-            // Set before the thread starts, because ReloadPluginsThread throws at once when
+            // Set before the thread starts, because ReloadPluginsThread ends at once when
             // started is still false.
             started = true;
 
@@ -155,8 +155,12 @@ namespace Plugin.Manager
 
         protected void ReloadPluginsThread()
         {
+            // A runtime released before this thread first runs ends it quietly
             if (!started)
-                throw new InvalidOperationException("PluginManager has not been started.");
+            {
+                active = false;
+                return;
+            }
 
             // DateTime(0) marks "no pending change"; any other changeTime is a deadline after
             // which a reload runs.
